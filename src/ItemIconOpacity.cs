@@ -1,0 +1,54 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ItemIconOpacity : MonoBehaviour
+{
+
+    public int kind = 0;
+    public void Update()
+    {
+        float num;
+        num = 0;
+
+        switch (kind)
+        {
+            case 0:
+                num = GameState.ItemMadness;
+                ChangeOpacity(num);
+                break;
+
+            case 1:
+                num = GameState.ItemArmor;
+                ChangeOpacity(num);
+                break;
+
+            case 2:
+                num = GameState.ItemMechanic;
+                ChangeOpacity(num);
+                break;
+
+            case 3:
+                num = GameState.ItemSpeed;
+                ChangeOpacity(num);
+                break;
+
+
+        }
+
+    }//update
+
+    public void ChangeOpacity(float num)
+    {
+
+        // Both colours are the same grey. Only alpha changes, 1 when the item is owned and 0.2
+        // when it is not.
+        Color WhiteColor = new Color(0.5f, 0.5f, 0.5f, 1);
+        Color BlackColor = new Color(0.5f, 0.5f, 0.5f, 0.2f);
+
+        if (num > 0)
+            guiTexture.color = WhiteColor;
+        else
+            guiTexture.color = BlackColor;
+
+    }//change opacity
+}
