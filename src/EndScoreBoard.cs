@@ -100,7 +100,7 @@ public class EndScoreBoard : MonoBehaviour
 
 
     /// <summary>
-    /// Main is not a Unity message, so these lookups only happen if something else calls it.
+    /// The engine calls Main when the script loads, before Start.
     /// </summary>
     public void Main()
     {

@@ -20,7 +20,7 @@ public class GUiCounter : MonoBehaviour
         // The label rises 4 units per second and is removed after 0.7 seconds.
         if (timer > .7f)
             Destroy(gameObject);
-        screenPosition = Camera.main.WorldToScreenPoint(transform.position);
+        screenPosition = UnityEngine.Camera.main.WorldToScreenPoint(transform.position);
         // Screen y is flipped because GUI rects count from the top while WorldToScreenPoint counts
         // from the bottom.
         screenPosition.y = Screen.height - screenPosition.y;
