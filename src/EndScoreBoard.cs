@@ -85,7 +85,7 @@ public class EndScoreBoard : MonoBehaviour
 
             case 8:
 
-                if (finalScore > save.level3Score)
+                if (finalScore > save.level5Score)
                     save.level5Score = (int)GameState.Score;
 
                 break;
