@@ -86,7 +86,7 @@ public class EndScoreBoard : MonoBehaviour
             case 8:
 
                 if (finalScore > save.level5Score)
-                    save.level5Score = (int)GameState.Score;
+                    save.level5Score = finalScore;
 
                 break;
 

@@ -45,6 +45,7 @@ public class ScreenTests : Scene
 	public void BestScoreIsKeptPerLevelSlot()
 	{
 		GameState.winLevel = true;
+		GameState.HeroScore = 20;
 		Board();
 		foreach (var (level, slot) in new (int, Func<int>)[] { (4, () => save.level1Score), (1, () => save.level2Score), (5, () => save.level3Score), (7, () => save.level4Score), (8, () => save.level5Score) })
 		{
@@ -54,7 +55,7 @@ public class ScreenTests : Scene
 			Play(1);
 			GameState.Score = 300;
 			Play(1);
-			Assert.Equal(500, slot());
+			Assert.Equal(520, slot());
 		}
 	}
 
