@@ -20,7 +20,6 @@ public class HudTests : Scene
 		return hud;
 	}
 
-	static string Text(string name) => GameObject.Find(name).guiText.text;
 	static float Width(string name) => GameObject.Find(name).guiTexture.pixelInset.width;
 
 	[Fact]

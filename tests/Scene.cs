@@ -44,6 +44,8 @@ public abstract class Scene
 		return o;
 	}
 
+	protected static string Text(string name) => GameObject.Find(name).guiText.text;
+
 	protected static ShowScore Marker(string name) => Label(name).AddComponent<ShowScore>();
 
 	protected static GameObject Hero(float x = 0, float z = 0, float health = 100)

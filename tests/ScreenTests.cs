@@ -11,8 +11,6 @@ public class ScreenTests : Scene
 		return Make("Board").AddComponent<EndScoreBoard>();
 	}
 
-	static string Text(string name) => GameObject.Find(name).guiText.text;
-
 	[Fact]
 	public void EndBoardShowsTheScoresAndKeepsTheBest()
 	{
