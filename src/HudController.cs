@@ -237,7 +237,7 @@ public class HudController : MonoBehaviour
 	{
 		float maxLevel = 4f;
 		// Only score gained while the hero is alive counts toward hero experience; a dead hero
-		// drops back to 0.
+		// drops back to 0, and the score gained meanwhile is passed over.
 		if(GameState.HeroIsAlive &&!(GameState.Score <= tempScore)) 
 		{
 			float gained = GameState.Score - tempScore;
@@ -245,7 +245,10 @@ public class HudController : MonoBehaviour
 			GameState.HeroScore = checked((int)(GameState.HeroScore + gained));
 		}
 		if(!GameState.HeroIsAlive) 
+		{
 			GameState.HeroScore = 0;
+			tempScore = checked((int)GameState.Score);
+		}
 		// Thresholds 20, 50, 70 and 200 give levels 0 to 4; PreviusNeed and NextLevel bound the
 		// current band for the bar.
 		if(GameState.HeroScore < 20)

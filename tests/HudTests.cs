@@ -69,6 +69,13 @@ public class HudTests : Scene
 		GameState.HeroIsAlive = false;
 		Play(1);
 		Assert.Equal(0, GameState.HeroScore);
+		// Score that the towers earn while the hero is dead never reaches the hero.
+		GameState.Score = 230;
+		Play(1);
+		GameState.HeroIsAlive = true;
+		GameState.Score = 235;
+		Play(1);
+		Assert.Equal(5, GameState.HeroScore);
 	}
 
 	[Fact]
