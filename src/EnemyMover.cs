@@ -108,6 +108,7 @@ public class EnemyMover : MonoBehaviour
 
                     if (CanFightMelee())
                         FightToHero();
+                    Heat();
 
                 }
 

@@ -155,6 +155,10 @@ public class EnemyTests : Scene
 		Play(50);
 		Assert.Equal(90f, Health(hero.transform).Health);
 		Assert.NotNull(GameObject.Find("Spark(Clone)"));
+		// Off the path the aura burns the same.
+		enemy.haveToFindCastle = false;
+		Play(150);
+		Assert.Equal(80f, Health(hero.transform).Health);
 	}
 
 	[Fact]
