@@ -24,6 +24,9 @@ public class WaypointMover : MonoBehaviour
 	{
 		Vector3 target = new Vector3(waypoint[currentWaypoint].position.x, transform.position.y, waypoint[currentWaypoint].position.z);
 		Vector3 direction = target - transform.position;
+		// Within 1 unit of its waypoint the mover heads for the next one, going round to the first.
+		if(direction.magnitude < 1)
+			currentWaypoint = checked(currentWaypoint + 1) % waypoint.Length;
 		Vector3 velocity = rigidbody.velocity;
 		velocity = direction.normalized * speed;
 		rigidbody.velocity = velocity;

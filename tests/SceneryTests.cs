@@ -134,6 +134,9 @@ public class SceneryTests : Scene
 		Assert.Equal(0, sight.see);
 		Assert.Equal(0.7f, patrol.transform.position.x, 3);
 		Assert.Equal(Color.green, eye.renderer.material.color);
+		// At its last post the patrol turns back to the first.
+		Play(20);
+		Assert.True(patrol.transform.position.x < 8);
 		Make("Rock", 1).AddComponent<SphereCollider>();
 		Play(1);
 		Assert.Equal((1, Color.red), (sight.CanSee(), eye.renderer.material.color));
