@@ -110,9 +110,9 @@ public class AwardGui : MonoBehaviour
 		if(GameState.showAward) 
 		{
 			Vector3 position = transform.position;
-			// Lerp by Time.time, so the panel slides from -1.5 to 0.14 only in the first second
-			// after scene load.
-			position.y = Mathf.Lerp(-1.5f, 0.14f, Time.time);
+			// Each frame closes part of the way to 0.14, so the panel slides up from -1.5 whenever
+			// it is shown.
+			position.y = Mathf.Lerp(position.y, 0.14f, Time.deltaTime * FadeSmooth);
 			transform.position = position;
 			// The plus markers show only while the panel is between 0.1 and 0.13 in height.
 			if(!(transform.position.y <= 0.1f))

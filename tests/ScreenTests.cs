@@ -89,7 +89,8 @@ public class ScreenTests : Scene
 		(slot.ATexture, slot.BTexture, slot.CTexture) = (new Texture(), new Texture(), new Texture());
 		Marker("Gui Plus awardBlue");
 		var mix = Label("Mix Name").AddComponent<awardMixingItem>();
-		Play(1);
+		// The award comes more than a second after the scene loads.
+		Play(60);
 		Assert.Equal(-1.5f, panel.transform.position.y);
 		Assert.False(mixGui.active);
 		Assert.Same(slot.ATexture, slot.guiTexture.texture);
