@@ -135,7 +135,7 @@ public class sellScript : MonoBehaviour
 		}
 		UnityEngine.Object.Instantiate(Sounder, GameState.selectedTower.transform.position, Quaternion.identity);
 		// The replacement spawn sits at height 0.5 beneath the tower's x and z.
-		UnityEngine.Object.Instantiate(PawnerObject, new Vector3(GameState.selectedTower.transform.position.x, 0.5f, GameState.selectedTower.transform.position.z), new Quaternion(0, 0, 0, 0));
+		UnityEngine.Object.Instantiate(PawnerObject, new Vector3(GameState.selectedTower.transform.position.x, 0.5f, GameState.selectedTower.transform.position.z), Quaternion.identity);
 		// Destroy is deferred until the end of the frame, so the tower's position above is still
 		// valid.
 		UnityEngine.Object.Destroy(GameState.selectedTower);
