@@ -32,9 +32,7 @@ public class WaypointMover : MonoBehaviour
 		rigidbody.velocity = velocity;
 		Quaternion rotation = default(Quaternion);
 		rotation = Quaternion.LookRotation(direction);
-		// Time.time grows without end, so once it passes 2 the slerp snaps straight to the target
-		// facing.
-		transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.time * 0.5f);
+		transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 0.5f);
 		timerSwitcher();
 		Eye eye = null;
 		eye = (Eye)eyeObject.GetComponent(typeof(Eye));
