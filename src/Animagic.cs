@@ -13,12 +13,11 @@ public class Animagic : MonoBehaviour
 
 	public virtual void Update()
 	{
-		int state = animeState;
-		if(state == 0) 
+		if(animeState == 0) 
 		{
 			MagicianObject.animation.CrossFade("air");
 		}
-		else if(state == 1) 
+		else if(animeState == 1) 
 		{
 			// After 0.2 seconds of the cast clip, state 2 is set; no branch handles 2, so the
 			// animation is left as it was.
@@ -28,7 +27,7 @@ public class Animagic : MonoBehaviour
 			}
 			MagicianObject.animation.Play("magic");
 		}
-		else if(state == 3) 
+		else if(animeState == 3) 
 		{
 			MagicianObject.animation.CrossFade("fire");
 		}

@@ -38,27 +38,25 @@ public class AwardGui : MonoBehaviour
 
 	public virtual void Update()
 	{
-		int currentMode = mode;
-		if(currentMode == 0) 
+		if(mode == 0) 
 		{
 			ShowMe();
 		}
-		else if(currentMode == 1) 
+		else if(mode == 1) 
 		{
 			fadeMe();
 			// Mode 1 uses textures at indices 0-2 and mode 2 shifts the same item by 3 to use 3-5.
 			changeTexture(Convert.ToInt32(award.inventoryItem[award.awardStep]));
 		}
-		else if(currentMode == 2) 
+		else if(mode == 2) 
 		{
 			fadeMe();
 			changeTexture(Convert.ToInt32(award.inventoryItem[award.awardStep]) + 3);
 		}
 	}
 
-	public virtual void changeTexture(int currentTexture)
+	public virtual void changeTexture(int textureIndex)
 	{
-		int textureIndex = currentTexture;
 		// Indices 5 to 8 all use FTexture.
 		if(textureIndex == 0) 
 		{

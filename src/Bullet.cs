@@ -30,7 +30,7 @@ public class Bullet : MonoBehaviour
 			UnityEngine.Object.Destroy(gameObject);
 			Damage damage = (Damage)HeroObject.GetComponent(typeof(Damage));
 			damage.Health = damage.Health - 5;
-			object instance = UnityEngine.Object.Instantiate(bloodObject, transform.position, Quaternion.identity);
+			UnityEngine.Object.Instantiate(bloodObject, transform.position, Quaternion.identity);
 		}
 	}
 

@@ -19,20 +19,19 @@ public class Buttons : MonoBehaviour
 
 	public virtual void Update()
 	{
-		int towerKind = kind;
-		if(towerKind == 0) 
+		if(kind == 0) 
 		{
 			notEnoughMoney = GameState.Coins < GameState.PriceOfTowerA;
 		}
-		else if(towerKind == 1) 
+		else if(kind == 1) 
 		{
 			notEnoughMoney = GameState.Coins < GameState.PriceOfTowerB;
 		}
-		else if(towerKind == 2) 
+		else if(kind == 2) 
 		{
 			notEnoughMoney = GameState.Coins < GameState.PriceOfTowerC;
 		}
-		else if(towerKind == 3) 
+		else if(kind == 3) 
 		{
 			notEnoughMoney = GameState.Coins < GameState.PriceOfTowerD;
 		}
@@ -59,22 +58,21 @@ public class Buttons : MonoBehaviour
 			return;
 		// The tower is placed at the base position with height 0.
 		Vector3 position = new Vector3(rootObj.position.x, 0, rootObj.position.z);
-		object obj = UnityEngine.Object.Instantiate(building, position, transform.rotation);
-		object obj2 = UnityEngine.Object.Instantiate(Effect, position, transform.rotation);
-		int towerKind = kind;
-		if(towerKind == 0) 
+		UnityEngine.Object.Instantiate(building, position, transform.rotation);
+		UnityEngine.Object.Instantiate(Effect, position, transform.rotation);
+		if(kind == 0) 
 		{
 			GameState.Coins = checked(GameState.Coins - GameState.PriceOfTowerA);
 		}
-		else if(towerKind == 1) 
+		else if(kind == 1) 
 		{
 			GameState.Coins = checked(GameState.Coins - GameState.PriceOfTowerB);
 		}
-		else if(towerKind == 2) 
+		else if(kind == 2) 
 		{
 			GameState.Coins = checked(GameState.Coins - GameState.PriceOfTowerC);
 		}
-		else if(towerKind == 3) 
+		else if(kind == 3) 
 		{
 			GameState.Coins = checked(GameState.Coins - GameState.PriceOfTowerD);
 		}

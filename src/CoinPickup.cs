@@ -13,8 +13,7 @@ public class CoinPickup : MonoBehaviour
     {
 
 
-        GameObject GuiPlus = null;
-        GuiPlus = GameObject.Find("Gui Plus Coin");
+        GameObject GuiPlus = GameObject.Find("Gui Plus Coin");
 
         if (Vector3.Distance(transform.position, GameState.HeroObject.transform.position) < 2.0f)
         {
@@ -23,8 +22,8 @@ public class CoinPickup : MonoBehaviour
             GameState.Coins++;
             GuiPlus.GetComponent<ShowScore>().show = true;
 
-            var BadaneItem = Instantiate(Sounder, this.transform.position, Quaternion.identity);
-            var GuiPlus2 = Instantiate(ExplodeDimond, this.transform.position, Quaternion.identity);
+            Instantiate(Sounder, this.transform.position, Quaternion.identity);
+            Instantiate(ExplodeDimond, this.transform.position, Quaternion.identity);
         }
 
 

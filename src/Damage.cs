@@ -27,7 +27,7 @@ public class Damage : MonoBehaviour
             GameState.HeroIsAlive = false;
         else if (CanGiveDimond == 1)
         {
-            var Dimond = Instantiate(DimondObject, transform.position, Quaternion.identity);
+            Instantiate(DimondObject, transform.position, Quaternion.identity);
         }
 
     }//lateupdate

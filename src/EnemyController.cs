@@ -90,13 +90,12 @@ public class EnemyController : MonoBehaviour
 
 	public virtual GameObject FindClosestTower()
 	{
-		GameObject[] towers = null;
-		towers = GameObject.FindGameObjectsWithTag("towerBase");
+		GameObject[] towers = GameObject.FindGameObjectsWithTag("towerBase");
 		// Compares squared distances, which keeps the order without a square root; with no towers
 		// it returns null.
 		float closestDistance = float.PositiveInfinity;
 		Vector3 position = transform.position;
-		GameObject closest = default(GameObject);
+		GameObject closest = null;
 		for(int i = 0; i < towers.Length; i = checked(i + 1))
 		{
 			Vector3 offset = towers[i].transform.position - position;

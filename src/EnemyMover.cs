@@ -215,9 +215,8 @@ public class EnemyMover : MonoBehaviour
 
 
         // Height is pinned to 0.5 every frame, so the enemy never climbs or falls.
-        float newY = .5f;
         Vector3 newPosition = transform.position;
-        newPosition.y = newY;
+        newPosition.y = .5f;
         transform.position = newPosition;
 
 
@@ -382,7 +381,7 @@ public class EnemyMover : MonoBehaviour
             return;
 
 
-        var BloodItem = Instantiate(BloodObject, BloodPose.position, Quaternion.identity);
+        Instantiate(BloodObject, BloodPose.position, Quaternion.identity);
 
         // Armor takes damage away point for point, never below zero. For example, power 10 against
         // armor 12 deals 0.
@@ -426,16 +425,9 @@ public class EnemyMover : MonoBehaviour
         if (!GameState.HeroIsAlive)
             return false;
 
-        float MeleeFaarRange;
-
-        MeleeFaarRange = GameState.GhulMeleeFaarRange;
-
-
-        if (Vector3.Distance(transform.position, GameState.HeroObject.transform.position) < MeleeFaarRange)
+        if (Vector3.Distance(transform.position, GameState.HeroObject.transform.position) < GameState.GhulMeleeFaarRange)
         {
-            float MeleeNearRange;
-
-            MeleeNearRange = GameState.GhulMeleeNearRange;
+            float MeleeNearRange = GameState.GhulMeleeNearRange;
 
 
 
@@ -513,9 +505,8 @@ public class EnemyMover : MonoBehaviour
         gameObject.GetComponent<Damage>().CanGiveDimond = 0;
         gameObject.GetComponent<Damage>().Health = -1;
 
-        GameObject GuiPlusBlood = null;
-        GuiPlusBlood = GameObject.Find("Gui Plus Castel Blood");
-        GuiPlusBlood.GetComponent<ShowScore>().show = true;
+        GameObject GuiPlusCastelBlood = GameObject.Find("Gui Plus Castel Blood");
+        GuiPlusCastelBlood.GetComponent<ShowScore>().show = true;
 
 
 
@@ -556,19 +547,17 @@ public class EnemyMover : MonoBehaviour
 
         if (HeatTimer > 2.9f)
         {
-            float DamageAmount;
-            DamageAmount = GameState.EnemyMeleePower - GameState.ItemArmor;
+            float DamageAmount = GameState.EnemyMeleePower - GameState.ItemArmor;
 
             if (DamageAmount < 0)
                 DamageAmount = 0;
 
             GameState.HeroObject.GetComponent<Damage>().Health = GameState.HeroObject.GetComponent<Damage>().Health - DamageAmount;
 
-            Vector3 BloodPose = new Vector3(GameState.HeroObject.transform.position.x, 2.5f, GameState.HeroObject.transform.position.z);
-            Vector3 Smallpose = new Vector3(GameState.HeroObject.transform.position.x, 2.5f, GameState.HeroObject.transform.position.z);
+            Vector3 bloodPosition = new Vector3(GameState.HeroObject.transform.position.x, 2.5f, GameState.HeroObject.transform.position.z);
 
-            var BloodItemSmall = Instantiate(BloodElectricObject, Smallpose, Quaternion.identity);
-            var BloodItem = Instantiate(BloodObject, BloodPose, Quaternion.identity);
+            Instantiate(BloodElectricObject, bloodPosition, Quaternion.identity);
+            Instantiate(BloodObject, bloodPosition, Quaternion.identity);
 
             GuiPlusBlood.GetComponent<ShowScore>().show = true;
 
@@ -587,8 +576,7 @@ public class EnemyMover : MonoBehaviour
     public GameObject FindClosestTower()
     {
 
-        GameObject[] Towers = null;
-        Towers = GameObject.FindGameObjectsWithTag("towerBase");
+        GameObject[] Towers = GameObject.FindGameObjectsWithTag("towerBase");
 
         float Distance = Mathf.Infinity;
         Vector3 position = transform.position;

@@ -11,7 +11,7 @@ public class Esabat : MonoBehaviour
         if (collision.gameObject.tag == "Bullet")
         {
             var Pose = new Vector3(collision.gameObject.transform.position.x, collision.gameObject.transform.position.y + .5f, collision.gameObject.transform.position.z);
-            var BadaneItem = Instantiate(ExplodeBadaneh, Pose, Quaternion.identity);
+            Instantiate(ExplodeBadaneh, Pose, Quaternion.identity);
         }
 
 

@@ -20,7 +20,7 @@ public class FourButtonsRoot : MonoBehaviour
         if (timer > 2.0f)
         {
             Destroy(gameObject);
-            var CurObject = Instantiate(CreateObject, transform.position, transform.rotation);
+            Instantiate(CreateObject, transform.position, transform.rotation);
         }
 
     }//update

@@ -13,16 +13,14 @@ public class GameOverCharacter : MonoBehaviour
         // view.
         if (GameState.CurrentSelectedHero == thischaracter)
         {
-            float newZ = 0;
             Vector3 newPosition = transform.position;
-            newPosition.z = newZ;
+            newPosition.z = 0;
             transform.position = newPosition;
         }
         else
         {
-            int newZ = -700;
             Vector3 newPosition = transform.position;
-            newPosition.z = newZ;
+            newPosition.z = -700;
             transform.position = newPosition;
         }
 

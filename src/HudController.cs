@@ -43,23 +43,20 @@ public class HudController : MonoBehaviour
 	public virtual void Start()
 	{
 		ResetRootVariables();
-		GameObject heroPrefab = null;
-		heroPrefab = heroObject;
+		GameObject heroPrefab = heroObject;
 		// A zero movement speed is taken as unset and gets the default of 3.5.
 		if(GameState.HeroMovementSpeed==0)
 		GameState.HeroMovementSpeed = 3.5f;
 		// Any selection other than 1 or 2 keeps the first hero prefab.
-		int selectedHero = GameState.CurrentSelectedHero;
-		if(selectedHero == 1)
+		if(GameState.CurrentSelectedHero == 1)
 		{
 			heroPrefab = heroObject;
 		}
-		else if(selectedHero == 2)
+		else if(GameState.CurrentSelectedHero == 2)
 		{
 			heroPrefab = heroObjectFox;
 		}
-		object hero = UnityEngine.Object.Instantiate(heroPrefab, new Vector3(0, 0, 0), Quaternion.identity);
-		GameState.HeroObject = (GameObject)hero;
+		GameState.HeroObject = (GameObject)UnityEngine.Object.Instantiate(heroPrefab, new Vector3(0, 0, 0), Quaternion.identity);
 	}
 
 	public virtual void Update()
@@ -204,30 +201,29 @@ public class HudController : MonoBehaviour
 		if(!(giftTimer <= GiftPriud))
 		{
 			Vector3 position = new Vector3(UnityEngine.Random.value * 30 - 15, 7, 0);
-			float gift = GiftRandom;
-			if(gift == 0) 
+			if(GiftRandom == 0) 
 			{
-				object instance = UnityEngine.Object.Instantiate(Item, position, Quaternion.identity);
+				UnityEngine.Object.Instantiate(Item, position, Quaternion.identity);
 			}
-			else if(gift == 1) 
+			else if(GiftRandom == 1) 
 			{
-				object instance2 = UnityEngine.Object.Instantiate(ItemCastelLife, position, Quaternion.identity);
+				UnityEngine.Object.Instantiate(ItemCastelLife, position, Quaternion.identity);
 			}
-			else if(gift == 2) 
+			else if(GiftRandom == 2) 
 			{
-				object instance3 = UnityEngine.Object.Instantiate(ItemMadness, position, Quaternion.identity);
+				UnityEngine.Object.Instantiate(ItemMadness, position, Quaternion.identity);
 			}
-			else if(gift == 3) 
+			else if(GiftRandom == 3) 
 			{
-				object instance4 = UnityEngine.Object.Instantiate(ItemArmor, position, Quaternion.identity);
+				UnityEngine.Object.Instantiate(ItemArmor, position, Quaternion.identity);
 			}
-			else if(gift == 4) 
+			else if(GiftRandom == 4) 
 			{
-				object instance5 = UnityEngine.Object.Instantiate(ItemSpeed, position, Quaternion.identity);
+				UnityEngine.Object.Instantiate(ItemSpeed, position, Quaternion.identity);
 			}
-			else if(gift == 5) 
+			else if(GiftRandom == 5) 
 			{
-				object instance6 = UnityEngine.Object.Instantiate(ItemMechanics, position, Quaternion.identity);
+				UnityEngine.Object.Instantiate(ItemMechanics, position, Quaternion.identity);
 			}
 			giftTimer = 0;
 		}

@@ -6,32 +6,25 @@ public class ItemCounterText : MonoBehaviour
     public int kind = 0;
     public void Update()
     {
-        float num;
-        num = 0;
-
         // Kinds 0 to 3 show item counts rounded and blank when zero or less. Kind 4 shows the
         // wave, 6 the orbs collected, and 7 the orbs still needed. Kind 5 is not handled and
         // leaves the text unchanged.
         switch (kind)
         {
             case 0:
-                num = GameState.ItemMadness;
-                ChangeText(num);
+                ChangeText(GameState.ItemMadness);
                 break;
 
             case 1:
-                num = GameState.ItemArmor;
-                ChangeText(num);
+                ChangeText(GameState.ItemArmor);
                 break;
 
             case 2:
-                num = GameState.ItemMechanic;
-                ChangeText(num);
+                ChangeText(GameState.ItemMechanic);
                 break;
 
             case 3:
-                num = GameState.ItemSpeed;
-                ChangeText(num);
+                ChangeText(GameState.ItemSpeed);
                 break;
 
             case 4:

@@ -7,29 +7,22 @@ public class ItemIconOpacity : MonoBehaviour
     public int kind = 0;
     public void Update()
     {
-        float num;
-        num = 0;
-
         switch (kind)
         {
             case 0:
-                num = GameState.ItemMadness;
-                ChangeOpacity(num);
+                ChangeOpacity(GameState.ItemMadness);
                 break;
 
             case 1:
-                num = GameState.ItemArmor;
-                ChangeOpacity(num);
+                ChangeOpacity(GameState.ItemArmor);
                 break;
 
             case 2:
-                num = GameState.ItemMechanic;
-                ChangeOpacity(num);
+                ChangeOpacity(GameState.ItemMechanic);
                 break;
 
             case 3:
-                num = GameState.ItemSpeed;
-                ChangeOpacity(num);
+                ChangeOpacity(GameState.ItemSpeed);
                 break;
 
 

@@ -23,7 +23,7 @@ public class OrbGiver : MonoBehaviour
         Vector3 CurPose = new Vector3(Random.value * 20 - 10, 3, Random.value * 16 - 8);
         if (!Physics.CheckSphere(CurPose, 2f))
         {
-            var CurObject = Instantiate(OrbObject, CurPose, Quaternion.identity);
+            Instantiate(OrbObject, CurPose, Quaternion.identity);
             GameState.canGiveOrb = false;
         }
     }

@@ -23,16 +23,11 @@ public class Scaler : MonoBehaviour
 			// At 0.5 per second, the default 0.2 reaches zero after about 0.4 seconds.
 			CurrentScale -= Time.deltaTime * 0.5f;
 		}
-		float scale = CurrentScale;
-		// localScale returns a copy, so each axis change must be written back.
-		Vector3 localScale = base.transform.localScale;
-		localScale.z = scale;
-		base.transform.localScale = localScale;
-		localScale = base.transform.localScale;
-		localScale.y = scale;
-		base.transform.localScale = localScale;
-		localScale = base.transform.localScale;
-		localScale.x = scale;
-		base.transform.localScale = localScale;
+		// localScale returns a copy, so the changed scale must be written back.
+		Vector3 localScale = transform.localScale;
+		localScale.z = CurrentScale;
+		localScale.y = CurrentScale;
+		localScale.x = CurrentScale;
+		transform.localScale = localScale;
 	}
 }

@@ -27,15 +27,11 @@ public class WaypointMover : MonoBehaviour
 		// Within 1 unit of its waypoint the mover heads for the next one, going round to the first.
 		if(direction.magnitude < 1)
 			currentWaypoint = checked(currentWaypoint + 1) % waypoint.Length;
-		Vector3 velocity = rigidbody.velocity;
-		velocity = direction.normalized * speed;
-		rigidbody.velocity = velocity;
-		Quaternion rotation = default(Quaternion);
-		rotation = Quaternion.LookRotation(direction);
+		rigidbody.velocity = direction.normalized * speed;
+		Quaternion rotation = Quaternion.LookRotation(direction);
 		transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 0.5f);
 		timerSwitcher();
-		Eye eye = null;
-		eye = (Eye)eyeObject.GetComponent(typeof(Eye));
+		Eye eye = (Eye)eyeObject.GetComponent(typeof(Eye));
 		print(string.Empty + eye.CanSee() + eyeObject.name);
 	}
 

@@ -182,7 +182,6 @@ namespace UnityEngine
 
 		public void LookAt(Vector3 worldPosition) => rotation = Quaternion.LookRotation(worldPosition - position, Vector3.up);
 		public void Rotate(Vector3 eulerAngles) => rotation = rotation * Quaternion.Euler(eulerAngles);
-		public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
 	}
 
 	public class Behaviour : Component

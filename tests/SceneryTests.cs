@@ -32,7 +32,7 @@ public class SceneryTests : Scene
 		Play(50);
 		Engine.Pointer = null;
 		Play(10);
-		Assert.Equal(0.2588f, tracker.transform.TransformDirection(Vector3.forward).x, 3);
+		Assert.Equal(0.2588f, (tracker.transform.rotation * Vector3.forward).x, 3);
 	}
 
 	[Fact]
@@ -61,7 +61,7 @@ public class SceneryTests : Scene
 		Play(1);
 		Assert.Equal((3f, 2f, 4f), (follow.transform.position.x, follow.transform.position.y, follow.transform.position.z));
 		Assert.Equal((3f, 9f, 4f), (flat.transform.position.x, flat.transform.position.y, flat.transform.position.z));
-		Assert.Equal(-1f, board.transform.TransformDirection(Vector3.forward).z, 3);
+		Assert.Equal(-1f, (board.transform.rotation * Vector3.forward).z, 3);
 		Assert.Equal((0f, -700f), (chosen.transform.position.z, other.transform.position.z));
 		Assert.True(birth);
 
