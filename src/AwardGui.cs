@@ -116,8 +116,8 @@ public class AwardGui : MonoBehaviour
 			if(!(transform.position.y <= 0.1f))
 				if(!(transform.position.y >= 0.13f))
 				{
-					((ShowScore)GuiPlusRed.GetComponent(typeof(ShowScore))).show = true;
-					((ShowScore)GuiPlusBlue.GetComponent(typeof(ShowScore))).show = true;
+					GuiPlusRed.GetComponent<ShowScore>().show = true;
+					GuiPlusBlue.GetComponent<ShowScore>().show = true;
 				}
 		}
 		else

@@ -28,7 +28,7 @@ public class Bullet : MonoBehaviour
 		if(Vector3.Distance(poseOfHero, transform.position) < 1)
 		{
 			UnityEngine.Object.Destroy(gameObject);
-			Damage damage = (Damage)HeroObject.GetComponent(typeof(Damage));
+			Damage damage = HeroObject.GetComponent<Damage>();
 			damage.Health = damage.Health - 5;
 			UnityEngine.Object.Instantiate(bloodObject, transform.position, Quaternion.identity);
 		}

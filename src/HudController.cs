@@ -283,8 +283,8 @@ public class HudController : MonoBehaviour
 		ExpBar = checked(100 * CurrentScore) / NeedTO;
 		ExpUI.guiTexture.pixelInset = new Rect(77, 32, ExpBar, 3);
 		// Each level adds 1 to gun and melee power and 1.5 to FixSpeed; level 0 gives 5, 3 and 5.
-		GameState.HeroGunPower = checked((int)(5 + GameState.HeroLevel * 1f));
-		GameState.HeroMeleePower = checked((int)(3 + GameState.HeroLevel * 1f));
+		GameState.HeroGunPower = checked(5 + GameState.HeroLevel);
+		GameState.HeroMeleePower = checked(3 + GameState.HeroLevel);
 		GameState.FixSpeed = 5 + GameState.HeroLevel * 1.5f;
 		if(!(GameState.HeroLevel <= maxLevel))
 			GameState.HeroLevel = checked((int)maxLevel);

@@ -31,7 +31,7 @@ public class WaypointMover : MonoBehaviour
 		Quaternion rotation = Quaternion.LookRotation(direction);
 		transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 0.5f);
 		timerSwitcher();
-		Eye eye = (Eye)eyeObject.GetComponent(typeof(Eye));
+		Eye eye = eyeObject.GetComponent<Eye>();
 		print(string.Empty + eye.CanSee() + eyeObject.name);
 	}
 

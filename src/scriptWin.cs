@@ -15,7 +15,7 @@ public class award : MonoBehaviour
 	/// Three slots, one per ingredient; awardMixingItem reads values 1 or 2 in each slot, and 0
 	/// means empty.
 	/// </summary>
-	public static UnityScript.Lang.Array inventoryItem = new UnityScript.Lang.Array(new object[]{(object)0, (object)0, (object)0});
+	public static UnityScript.Lang.Array inventoryItem = new UnityScript.Lang.Array(new object[]{0, 0, 0});
 	public GameObject mixedItemGui;
 	public GameObject mixedItemInfo;
 
@@ -28,9 +28,9 @@ public class award : MonoBehaviour
 		// Start clears the slots and flags in this order so reset() sees all slots at 0 and leaves
 		// canMixAward false.
 		GameState.awardIsGiven = 0;
-		inventoryItem[0] = (object)0;
-		inventoryItem[1] = (object)0;
-		inventoryItem[2] = (object)0;
+		inventoryItem[0] = 0;
+		inventoryItem[1] = 0;
+		inventoryItem[2] = 0;
 		reset();
 		GameState.showAward = false;
 		awardStep = 0;
