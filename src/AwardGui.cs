@@ -113,8 +113,8 @@ public class AwardGui : MonoBehaviour
 			position.y = Mathf.Lerp(position.y, 0.14f, Time.deltaTime * FadeSmooth);
 			transform.position = position;
 			// The plus markers show only while the panel is between 0.1 and 0.13 in height.
-			if(!(transform.position.y <= 0.1f))
-				if(!(transform.position.y >= 0.13f))
+			if(transform.position.y > 0.1f)
+				if(transform.position.y < 0.13f)
 				{
 					GuiPlusRed.GetComponent<ShowScore>().show = true;
 					GuiPlusBlue.GetComponent<ShowScore>().show = true;

@@ -48,7 +48,7 @@ public class Buttons : MonoBehaviour
 		if(scale > 0.2f)
 			scale = 0.2f;
 		transform.localScale = new Vector3(scale, scale, scale);
-		if(!(timer >= 5))
+		if(timer < 5)
 			timer += Time.deltaTime;
 	}
 

@@ -198,7 +198,7 @@ public class HudController : MonoBehaviour
 		giftTimer += Time.deltaTime;
 		// The roll is made every frame, but only the one in the frame the timer passes GiftPriud
 		// counts; the timer then resets even when nothing spawns.
-		if(!(giftTimer <= GiftPriud))
+		if(giftTimer > GiftPriud)
 		{
 			Vector3 position = new Vector3(UnityEngine.Random.value * 30 - 15, 7, 0);
 			if(GiftRandom == 0) 
@@ -234,7 +234,7 @@ public class HudController : MonoBehaviour
 		float maxLevel = 4f;
 		// Only score gained while the hero is alive counts toward hero experience; a dead hero
 		// drops back to 0, and the score gained meanwhile is passed over.
-		if(GameState.HeroIsAlive &&!(GameState.Score <= tempScore)) 
+		if(GameState.HeroIsAlive && GameState.Score > tempScore) 
 		{
 			float gained = GameState.Score - tempScore;
 			tempScore = checked((int)GameState.Score);
@@ -286,7 +286,7 @@ public class HudController : MonoBehaviour
 		GameState.HeroGunPower = checked(5 + GameState.HeroLevel);
 		GameState.HeroMeleePower = checked(3 + GameState.HeroLevel);
 		GameState.FixSpeed = 5 + GameState.HeroLevel * 1.5f;
-		if(!(GameState.HeroLevel <= maxLevel))
+		if(GameState.HeroLevel > maxLevel)
 			GameState.HeroLevel = checked((int)maxLevel);
 	}
 

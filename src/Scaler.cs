@@ -18,7 +18,7 @@ public class Scaler : MonoBehaviour
 	{
 		// The last step can overshoot below zero, and the negative value is then held and applied
 		// to the transform.
-		if (!(CurrentScale <= 0))
+		if (CurrentScale > 0)
 		{
 			// At 0.5 per second, the default 0.2 reaches zero after about 0.4 seconds.
 			CurrentScale -= Time.deltaTime * 0.5f;

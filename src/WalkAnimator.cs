@@ -33,14 +33,14 @@ public class WalkAnimator : MonoBehaviour
 		TempPosition = transform.position;
 		// Timer rises toward 2 while still and falls toward 0 while moving, giving about a tenth
 		// of a second of hysteresis each way.
-		if (!(MoveSpeed >= 1f)) {
+		if (MoveSpeed < 1f) {
 			timer += Time.deltaTime * 10;
-			if (!(timer <= 2)) {
+			if (timer > 2) {
 				timer = 2f;
 			}
 		} else {
 			timer -= Time.deltaTime * 10;
-			if (!(timer >= 0)) {
+			if (timer < 0) {
 				timer = 0;
 			}
 		}

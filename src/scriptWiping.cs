@@ -37,7 +37,7 @@ public class Waving : MonoBehaviour
 			wave += speed * Time.deltaTime;
 			// Once wave passes maxim the direction flips; the shrink branch below then runs in the
 			// same frame, so the peak is trimmed by one step.
-			if (!(wave <= maxim)) {
+			if (wave > maxim) {
 				dire = false;
 			}
 		}
@@ -45,7 +45,7 @@ public class Waving : MonoBehaviour
 			wave -= speed * Time.deltaTime;
 			// Wave can dip slightly below zero for one frame before growing again, giving a tiny
 			// negative scale at the bottom of the pulse.
-			if (!(wave >= 0)) {
+			if (wave < 0) {
 				dire = true;
 			}
 		}

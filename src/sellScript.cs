@@ -50,7 +50,7 @@ public class sellScript : MonoBehaviour
 		}
 		// After 0.1 seconds the button hides and stops counting; timer never resets here, so it
 		// stays hidden until other code changes hide or timer.
-		if (!(timer <= 0.1f)) {
+		if (timer > 0.1f) {
 			hide = true;
 			guiTexture.enabled = false;
 			guiText.enabled = false;
