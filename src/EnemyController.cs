@@ -22,7 +22,7 @@ public class EnemyController : MonoBehaviour
 		{
 			animation.CrossFade("fight");
 		}
-		else if(!CanWalk()) 
+		else if(!IsStanding()) 
 		{
 			animation.CrossFade("walk");
 		}
@@ -32,7 +32,7 @@ public class EnemyController : MonoBehaviour
 		}
 	}
 
-	public virtual bool CanWalk()
+	public virtual bool IsStanding()
 	{
 		// Frame-to-frame distance times 500, so movement under 0.002 units per frame counts as
 		// standing.

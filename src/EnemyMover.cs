@@ -147,7 +147,7 @@ public class EnemyMover : MonoBehaviour
 
             case 3: //ghul hitman
 
-                if (CanHeatTower())
+                if (CanHitTower())
                     FightToTower();
                 else
                 {
@@ -322,7 +322,7 @@ public class EnemyMover : MonoBehaviour
 
         target = GameState.HeroObject.transform.position;
 
-        // CanCatch is set by CanFightMelee or CanHeatTower. It means the target is still outside
+        // CanCatch is set by CanFightMelee or CanHitTower. It means the target is still outside
         // near range, so the enemy keeps moving. Inside near range it stops, and a hit lands every
         // hitTimeFrame seconds.
         if (CanCatch)
@@ -348,7 +348,7 @@ public class EnemyMover : MonoBehaviour
 
 
         // FindClosestTower returns null when no tower exists. Kind 3 only gets here after
-        // CanHeatTower has checked that one does.
+        // CanHitTower has checked that one does.
         target = FindClosestTower().transform.position;
 
 
@@ -458,7 +458,7 @@ public class EnemyMover : MonoBehaviour
     }//canfightmelee
 
 
-    public bool CanHeatTower()
+    public bool CanHitTower()
     {
 
         if (!FindClosestTower())
@@ -490,7 +490,7 @@ public class EnemyMover : MonoBehaviour
 
 
 
-    }//can heat tower
+    }//can hit tower
 
 
 

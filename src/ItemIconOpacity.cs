@@ -35,13 +35,13 @@ public class ItemIconOpacity : MonoBehaviour
 
         // Both colours are the same grey. Only alpha changes, 1 when the item is owned and 0.2
         // when it is not.
-        Color WhiteColor = new Color(0.5f, 0.5f, 0.5f, 1);
-        Color BlackColor = new Color(0.5f, 0.5f, 0.5f, 0.2f);
+        Color OwnedColor = new Color(0.5f, 0.5f, 0.5f, 1);
+        Color NotOwnedColor = new Color(0.5f, 0.5f, 0.5f, 0.2f);
 
         if (num > 0)
-            guiTexture.color = WhiteColor;
+            guiTexture.color = OwnedColor;
         else
-            guiTexture.color = BlackColor;
+            guiTexture.color = NotOwnedColor;
 
     }//change opacity
 }

@@ -19,14 +19,14 @@ public class WalkAnimator : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (IsWalking()) {
+		if (IsStanding()) {
 			animation.Stop("walk");
 		} else {
 			animation.Play("walk");
 		}
 	}
 
-	public virtual bool IsWalking()
+	public virtual bool IsStanding()
 	{
 		// Distance per frame times 500; moving 0.002 units in a frame gives exactly 1.
 		MoveSpeed = Vector3.Distance(TempPosition, transform.position) * 500;

@@ -38,13 +38,13 @@ public class sellScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		string a = null;
+		string sign;
 		if (sellPrice >= 0) {
-			a = "+";
+			sign = "+";
 		} else {
-			a = string.Empty;
+			sign = string.Empty;
 		}
-		guiText.text = a + sellPrice;
+		guiText.text = sign + sellPrice;
 		if (!hide) {
 			timer += Time.deltaTime;
 		}
